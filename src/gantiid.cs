@@ -1,0 +1,13 @@
+using UnityEngine;
+/// <summary>
+/// Holds a shared string in s; nothing in this class sets it.
+/// </summary>
+public class gantiid : MonoBehaviour
+{
+public static string s;
+	// Use this for initialization
+	void Start ()
+	{
+		
+	}
+}
