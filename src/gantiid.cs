@@ -10,4 +10,9 @@ public static string s;
 	{
 		
 	}
+	
+	// Update is called once per frame
+	void Update () {
+	    GetComponent<TextMesh>().text = s;
+	}
 }
