@@ -46,7 +46,7 @@ namespace UnityEngine
 	public static class PlayerPrefs
 	{
 		static Dictionary<string, string> saved;
-		static string File => Application.persistentDataPath + ".prefs";
+		static string Stored => Application.persistentDataPath + ".prefs";
 
 		public static string GetString(string key)
 		{
@@ -58,13 +58,13 @@ namespace UnityEngine
 		{
 			Load();
 			saved[key] = value;
-			System.IO.File.WriteAllText(File, JsonSerializer.Serialize(saved));
+			File.WriteAllText(Stored, JsonSerializer.Serialize(saved));
 		}
 
 		static void Load()
 		{
-			saved ??= System.IO.File.Exists(File)
-				? JsonSerializer.Deserialize<Dictionary<string, string>>(System.IO.File.ReadAllText(File))
+			saved ??= File.Exists(Stored)
+				? JsonSerializer.Deserialize<Dictionary<string, string>>(File.ReadAllText(Stored))
 				: new Dictionary<string, string>();
 		}
 	}
@@ -113,7 +113,6 @@ namespace UnityEngine
 	{
 		static readonly HttpClient http = new HttpClient();
 		readonly string url;
-		Texture2D image;
 
 		public WWW(string url) : this(url, null) { }
 
@@ -124,7 +123,7 @@ namespace UnityEngine
 			{
 				if (url.StartsWith("file://"))
 				{
-					bytes = System.IO.File.ReadAllBytes(url.Substring("file://".Length));
+					bytes = File.ReadAllBytes(url.Substring("file://".Length));
 					return;
 				}
 				var reply = form == null ? http.GetAsync(url).Result : http.PostAsync(url, new FormUrlEncodedContent(form.fields)).Result;
@@ -143,7 +142,7 @@ namespace UnityEngine
 			get
 			{
 				var info = bytes.Length == 0 ? new SKImageInfo() : SKBitmap.DecodeBounds(bytes);
-				return image ??= new Texture2D(info.Width, info.Height);
+				return new Texture2D(info.Width, info.Height);
 			}
 		}
 
