@@ -15,16 +15,20 @@ namespace UnityEngine
 {
 	public static class Application
 	{
+		static string data;
+
+		// Read from the setting and created once, on first use; pages poll it every frame.
 		public static string persistentDataPath
 		{
 			get
 			{
+				if (data != null) return data;
 				string path = Environment.GetEnvironmentVariable("PERSISTENT_DATA_PATH");
 				if (string.IsNullOrEmpty(path))
 					path = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "halaman", "files");
-				path = Path.TrimEndingDirectorySeparator(Path.GetFullPath(path));
-				Directory.CreateDirectory(path);
-				return path;
+				data = Path.TrimEndingDirectorySeparator(Path.GetFullPath(path));
+				Directory.CreateDirectory(data);
+				return data;
 			}
 		}
 

@@ -45,12 +45,9 @@ namespace UnityEngine
 	{
 		public Vector3 position;
 		public Vector3 localScale = new Vector3(1f, 1f, 1f);
-		internal Vector3 angles;
 
-		public void Rotate(Vector3 eulers, Space relativeTo)
-		{
-			angles = new Vector3(angles.x + eulers.x, angles.y + eulers.y, angles.z + eulers.z);
-		}
+		// Nothing is drawn, so no turn is kept: src/ only turns pages and popups in for show.
+		public void Rotate(Vector3 eulers, Space relativeTo) { }
 	}
 
 	public class GameObject : Object
