@@ -179,6 +179,13 @@ public class coba : MonoBehaviour {
 	{
 		if (Input.GetKeyDown(KeyCode.Escape)) Application.Quit(); 
 
+		// No ID came back: nothing is stored, and the reader opens with the stored files as with
+		// no network.
+		if ((i == 1)&&(www5.isDone)&&(www5.text == string.Empty)) {
+			i = 0;
+			donlotperimeter = 1;
+		}
+
 		// This runs only when no ID was stored. The server reply becomes the persistent ID.
 		if ((i == 1)&&(www5.isDone)) {
 			i = 2;
@@ -376,7 +383,7 @@ public class coba : MonoBehaviour {
 					// non-empty. j advances either way.
 					string simpanan = PathInside(Application.persistentDataPath, lempar2 + lempar3);
 					if (simpanan != null) {
-						byte[] dose = File.ReadAllBytes(simpanan);
+						byte[] dose = System.IO.File.Exists(simpanan) ? File.ReadAllBytes(simpanan) : new byte[0];
 						if((dose.Length != 0)&&(System.IO.File.Exists(simpanan))){
 							url = "http://files.example/aps_php/check-page.php?";
 							WWWForm form = new WWWForm();

@@ -105,8 +105,8 @@ public class gantipage : MonoBehaviour
 	if(mainscript.currentpos==k && ceksudah==0)
 	{
 	
-		// An absent or zero-length file flags a failed download and, for the empty case, passes
-		// the name, type and source address for retrying.
+		// An absent or zero-length file flags a failed download and passes the name, type and
+		// source address for retrying.
 		if(System.IO.File.Exists(Application.persistentDataPath+"/"+path+tipes))
 		{
 		byte[] texture1 = System.IO.File.ReadAllBytes(Application.persistentDataPath+"/"+path+tipes);
@@ -128,6 +128,10 @@ public class gantipage : MonoBehaviour
 		else
 		{
 		mainscript.gagaldonlot=1;
+
+		mainscript.lempar3=tipes;
+		mainscript.lempar2=path;
+		mainscript.lempar1="http://content.example/Resources/"+path+tipes;
 		}
 	
 		ceksudah=1;
@@ -148,6 +152,7 @@ public class gantipage : MonoBehaviour
 	ddd= www99.texture;
 				asp=ddd;
 				this.renderer.material.mainTexture = asp;
+		www99.Dispose();
 		sudah=1;
 	cc=0;
 	loadme=0;

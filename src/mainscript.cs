@@ -106,8 +106,8 @@ public class mainscript : MonoBehaviour {
 			int i1 = 8 + baris*11;
 				if(c == i1)
 				{
-					// Needs at least four characters in that field before its first dot.
-					if(kal2[c][0].ToString() == "h" && kal2[c][1].ToString() == "t" && kal2[c][2].ToString() == "t" && kal2[c][3].ToString() == "p")
+					// A field with under four characters before its first dot is no link.
+					if(kal2[c] != null && kal2[c].Length >= 4 && kal2[c][0].ToString() == "h" && kal2[c][1].ToString() == "t" && kal2[c][2].ToString() == "t" && kal2[c][3].ToString() == "p")
 					{
 						iniweb=1;
 						kal2[c] += ".";

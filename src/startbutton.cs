@@ -14,8 +14,8 @@ public class startbutton : MonoBehaviour {
 		if(mainscript.lagijalan == 0 && mainscript.currentpos > 1)
 		{
 			mainscript.startmove = 1;
-			mainscript.incpos = -6f;
-			// Returns to page 1, e.g. from page 5 nextpos is -4, at 6 units per frame.
+			mainscript.incpos = -7f;
+			// Returns to page 1, e.g. from page 5 nextpos is -4, at 7 units per frame.
 			mainscript.nextpos =  -1*(mainscript.currentpos - 1);
 			audio.PlayOneShot(boing1, 0.7f);
 		}

@@ -122,8 +122,7 @@ public class JobTests
 		var printed = book.Run(Book.Open + "swipe left\nwait 20\nshow\ntap nextbutton\nwait 40\nshow\ntap prevbutton\nwait 40\nshow\n"
 			+ "tap startbutton\nwait 20\nshow\ntap lastbutton\nwait 20\nshow\ntap ganti1\nswipe right\nwait 20\nshow\ntap ganti2\nshow\n");
 		var camera = Book.Shown(printed, "kamera").Select(line => line.Split(' ')[1]);
-		// The first and last buttons step 6 units a frame, so they stop past the page by up to 4.
-		Assert.Equal(new[] { "(28,", "(56,", "(28,", "(-2,", "(58,", "(30,", "(30," }, camera);
+		Assert.Equal(new[] { "(28,", "(56,", "(28,", "(0,", "(56,", "(28,", "(28," }, camera);
 		var lines = printed.Split('\n');
 		Assert.Equal(5, lines.Count(line => line == "sound klik"));
 		Assert.Equal(new[] { "sound next", "sound prev", "sound first", "sound last" }, lines.Where(line => line.StartsWith("sound ") && line != "sound klik"));

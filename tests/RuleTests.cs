@@ -4,7 +4,7 @@ public class RuleTests
 	[Fact]
 	public void StoredListsAreParsedIntoPagesAndElevenFieldRecords()
 	{
-		using var book = new Book("a.jpg,b.png,", "2,q.png,500,100,100,100,,,,300,200," + "2,,300,400,100,100,,,http://www.example.com/a.b/c.html,0,0,");
+		using var book = new Book("a.jpg,b.png,", "1,,100,100,100,100,,,ht.ly/x,0,0," + "2,q.png,500,100,100,100,,,,300,200," + "2,,300,400,100,100,,,http://www.example.com/a.b/c.html,0,0,");
 		var printed = book.Run(Book.Open + "tap nextbutton\nwait 40\ntap nextbutton\nwait 40\ntap hotspot(Clone) 2\ntap hotspot(Clone)\nwait 25\nshow\n");
 		Assert.Empty(Book.Shown(printed, "hal3"));
 		Assert.StartsWith("kamera (28,", Book.Shown(printed, "kamera")[0]);
@@ -46,8 +46,9 @@ public class RuleTests
 		using var book = new Book();
 		book.Run("wait 200\n");
 		File.Delete(Path.Combine(book.Data, "b.png"));
-		var printed = book.Run(Book.Open + "tap nextbutton\nwait 40\nshow\n");
+		var printed = book.Run(Book.Open + "tap nextbutton\nwait 40\nshow\ntap pindahgagaldonlot\nwait 20\n");
 		Assert.StartsWith("pindahgagaldonlot (0, -7.5,", Book.Shown(printed, "pindahgagaldonlot")[0]);
+		Assert.Equal(Book.Image(4, 3), File.ReadAllBytes(Path.Combine(book.Data, "b.png")));
 	}
 
 	[Fact]
