@@ -383,8 +383,7 @@ public class coba : MonoBehaviour {
 					// non-empty. j advances either way.
 					string simpanan = PathInside(Application.persistentDataPath, lempar2 + lempar3);
 					if (simpanan != null) {
-						byte[] dose = System.IO.File.Exists(simpanan) ? File.ReadAllBytes(simpanan) : new byte[0];
-						if((dose.Length != 0)&&(System.IO.File.Exists(simpanan))){
+						if((System.IO.File.Exists(simpanan))&&(File.ReadAllBytes(simpanan).Length != 0)){
 							url = "http://files.example/aps_php/check-page.php?";
 							WWWForm form = new WWWForm();
 							form.AddField("uid",ids);

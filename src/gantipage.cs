@@ -114,11 +114,6 @@ public class gantipage : MonoBehaviour
 		if(texture1.Length==0)
 		{
 		mainscript.gagaldonlot=1;
-
-		mainscript.lempar3=tipes;
-		mainscript.lempar2=path;
-		mainscript.lempar1="http://content.example/Resources/"+path+tipes;
-
 		}
 		else
 		{
@@ -128,7 +123,10 @@ public class gantipage : MonoBehaviour
 		else
 		{
 		mainscript.gagaldonlot=1;
+		}
 
+		if(mainscript.gagaldonlot==1)
+		{
 		mainscript.lempar3=tipes;
 		mainscript.lempar2=path;
 		mainscript.lempar1="http://content.example/Resources/"+path+tipes;
