@@ -397,14 +397,14 @@ public class coba : MonoBehaviour {
 					j = j + 1;
 					proses = 0;
 					// Example: 3 of 12 pages gives 0.25.
-					cikcik = (float)j / (float)panjang1;
+					cikcik = (float)j / panjang1;
 				}
 			}
 
 		} else if (((j >= panjang1) && (donlotperimeter == 0))||(redonlot == 1)) {
 			gantitext.s = "Downloading other files. This may take a few minutes...";
 			selesaipage = 1;
-			cikcik2 = (float)o / (float)m;
+			cikcik2 = (float)o / m;
 
 			if (o < m) {
 				if (donlotsaya == 0) {

@@ -213,7 +213,7 @@ public class mainscript : MonoBehaviour {
  		pressed = 1;
  		timerswipes =1;
  		swipes = 0;
- 		startPressed = Time.time + 0;
+ 		startPressed = Time.time;
     }
     if(timerswipes > 0)
     	timerswipes++;

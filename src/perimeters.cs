@@ -30,7 +30,7 @@ public class perimeters : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		spriteRenderer = GetComponent<SpriteRenderer>();
-		spriteRenderer.color = new Color(1f,1f,1f,0f); ;
+		spriteRenderer.color = new Color(1f,1f,1f,0f);
 		scale = transform.localScale;
         scale.x = 1f;
         scale.y = 1f;
@@ -58,8 +58,8 @@ public class perimeters : MonoBehaviour {
         tengahb = b+(d/2f);
         // Example: field 2 of 400 and width 140 give centre 400, so 400*13.8/800 - 6.9 = 0, then
         // +0.49.
-        convertx = tengaha * ((float)panjang1 * 2)/800;
-        converty = tengahb * ((float)panjang2 * 2)/540;
+        convertx = tengaha * (panjang1 * 2)/800;
+        converty = tengahb * (panjang2 * 2)/540;
         convertx = convertx-panjang1;
         converty = converty-panjang2;
         convertx+=0.49f;
@@ -191,8 +191,8 @@ public class perimeters : MonoBehaviour {
         				d = int.Parse(opers[5]);
         				tengaha = ii+(c/2f);
         				tengahb = jj+(d/2f);
-        				convertx = tengaha * ((float)panjang1 * 2)/800;
-        				converty = tengahb * ((float)panjang2 * 2)/540;
+        				convertx = tengaha * (panjang1 * 2)/800;
+        				converty = tengahb * (panjang2 * 2)/540;
         				convertx = convertx-panjang1;
         				converty = converty-panjang2;
         				convertx+=mainscript.pindahan;

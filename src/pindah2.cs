@@ -3,7 +3,7 @@ using UnityEngine;
 public class pindah2 : MonoBehaviour {
 public static int gg=0;
 
-	// Use this for initializationT
+	// Use this for initialization
 	void Start () {
 		transform.position  = new Vector3(gameObject.transform.position.x, 30f, -2f);
 	}

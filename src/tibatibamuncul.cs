@@ -9,7 +9,7 @@ public class tibatibamuncul : MonoBehaviour {
 	void Start () {
 		spriteRenderer = GetComponent<SpriteRenderer>();
 		spriteRenderer.sprite = biru;
-		spriteRenderer.color = new Color(1f,1f,1f,0f); ;
+		spriteRenderer.color = new Color(1f,1f,1f,0f);
 	}
 	
 	// Update is called once per frame
@@ -20,7 +20,7 @@ public class tibatibamuncul : MonoBehaviour {
 		{
 			modes = 1;
 			spriteRenderer.sprite = ungu;
-			spriteRenderer.color = new Color(1f,1f,1f,1f); ;
+			spriteRenderer.color = new Color(1f,1f,1f,1f);
 		}
 	}
 }

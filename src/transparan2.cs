@@ -6,6 +6,6 @@ SpriteRenderer spriteRenderer;
 	void Start () {
 		spriteRenderer = GetComponent<SpriteRenderer>();
 		// Sets 30 percent opacity and leaves the position unchanged.
-		spriteRenderer.color = new Color(1f,1f,1f,0.3f); ;
+		spriteRenderer.color = new Color(1f,1f,1f,0.3f);
 	}
 }
