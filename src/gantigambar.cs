@@ -30,8 +30,7 @@ public class gantigambar : MonoBehaviour
 	string url2= "http://www.media.example/Resources/halaman_000_001.jpg";
 	float yuyu;
 	
-	Texture asp;
-	Texture2D ddd;
+	Texture2D tekstur;
 	
 	// Use this for initialization
 	void Start ()
@@ -104,13 +103,13 @@ public class gantigambar : MonoBehaviour
 				}
 				
 				
-				// Only when both values are nonzero is the popup placed beside them; asp must
+				// Only when both values are nonzero is the popup placed beside them; tekstur must
 				// already be loaded by then or width throws.
 				if(mainscript.operan1!=0.0f && mainscript.operan2!=0.0f)
 				{
-					print ("beres "+asp.width);
-					float estet =asp.width/100.0f;
-					float estet2 =asp.height/180.0f;
+					print ("beres "+tekstur.width);
+					float estet =tekstur.width/100.0f;
+					float estet2 =tekstur.height/180.0f;
 					
 					print (estet);
 					print (estet2);
@@ -227,16 +226,15 @@ public class gantigambar : MonoBehaviour
 			}
 			if(modegambar>10 && www.isDone )
 			{
-				ddd= www.texture;
-				asp=ddd;
+				tekstur= www.texture;
 				
-				this.renderer.material.mainTexture = asp;
+				this.renderer.material.mainTexture = tekstur;
 				
 					scale=this.transform.localScale;
 					// Scale follows image size: an 855 by 753 image gives scale 1 on x and z.
-					float ap2 = asp.width/855.0f;
-					float ap3 = asp.height/753.0f;
-					yuyu=asp.height;
+					float ap2 = tekstur.width/855.0f;
+					float ap3 = tekstur.height/753.0f;
+					yuyu=tekstur.height;
 					scale.x=ap2;
 					scale.z=ap3;
 					this.transform.localScale=scale;
@@ -273,7 +271,7 @@ public class gantigambar : MonoBehaviour
 			{
 			r=1;
 			perimeters.bisadiklik=0;
-			Destroy(ddd);
+			Destroy(tekstur);
 			Destroy(this.gameObject);
 			mainscript.lagibuka=0;
 			}
@@ -286,7 +284,7 @@ public class gantigambar : MonoBehaviour
 			perimeters.bisadiklik=0;
 			mainscript.lagibuka=0;
 			
-			Destroy(ddd);
+			Destroy(tekstur);
 			Destroy(this.gameObject);
 		}
 		

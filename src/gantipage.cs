@@ -16,8 +16,7 @@ public class gantipage : MonoBehaviour
 	int sudah;
 	string word;
 	int cc=1;
-	Texture asp;
-	Texture2D ddd;
+	Texture2D tekstur;
 	Vector3 scale, osp;
 	WWW www99;
 	string url= "http://www.media.example/Resources/halaman_000_001.jpg";
@@ -31,14 +30,13 @@ public class gantipage : MonoBehaviour
 	void Start ()
 	{
 		
-		string name = "hal"+mainscript.createpage.ToString();
 		k=mainscript.createpage;
 		// The first two pages load straight away.
 		if(k==1 || k==2)
 		{
 			loadme=1;
 		}
-		this.name=name;
+		this.name="hal"+mainscript.createpage.ToString();
 		tipes=mainscript.lempar;
 		path=mainscript.biarjalan;
 		osp=new Vector3(270.0f,0.0f,0.0f);	
@@ -99,7 +97,7 @@ public class gantipage : MonoBehaviour
 		destroythis=0;
 		l=0;
 		ceksudah=0;
-		Destroy(ddd);
+		Destroy(tekstur);
 	}
 	
 	if(mainscript.currentpos==k && ceksudah==0)
@@ -147,9 +145,8 @@ public class gantipage : MonoBehaviour
 	if(cc>20 && sudah==0 && www99.isDone)
 	{
 	
-	ddd= www99.texture;
-				asp=ddd;
-				this.renderer.material.mainTexture = asp;
+	tekstur= www99.texture;
+				this.renderer.material.mainTexture = tekstur;
 		www99.Dispose();
 		sudah=1;
 	cc=0;

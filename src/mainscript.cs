@@ -103,8 +103,7 @@ public class mainscript : MonoBehaviour {
 			{
 			// Field 8 of record baris, e.g. index 19 for the second record, keeps its dots when it
 			// begins with "http".
-			int i1 = 8 + baris*11;
-				if(c == i1)
+				if(c == 8 + baris*11)
 				{
 					// A field with under four characters before its first dot is no link.
 					if(kal2[c] != null && kal2[c].Length >= 4 && kal2[c][0].ToString() == "h" && kal2[c][1].ToString() == "t" && kal2[c][2].ToString() == "t" && kal2[c][3].ToString() == "p")
