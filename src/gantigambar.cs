@@ -24,11 +24,11 @@ public class gantigambar : MonoBehaviour
 	int timerswipes;
 	int lamaswipes;
 	int proses;
-	string mmbop = ".jpg";
-	string yeyeye;
+	string tipegambar = ".jpg";
+	string namagambar;
 	string url= "http://www.media.example/Resources/halaman_000_001.jpg";
 	string url2= "http://www.media.example/Resources/halaman_000_001.jpg";
-	float yuyu;
+	float tinggigambar;
 	
 	Texture2D tekstur;
 	
@@ -41,8 +41,8 @@ public class gantigambar : MonoBehaviour
 		scale.y=0.0f;
 		this.transform.localScale=scale;
 		
-		yeyeye = mainscript.gambardiklik;
-		mmbop = mainscript.tipegambardiklik;
+		namagambar = mainscript.gambardiklik;
+		tipegambar = mainscript.tipegambardiklik;
 		modegambar =1;
 		
 		// A z of -99 keeps the popup in front of the pages while it turns in.
@@ -52,7 +52,7 @@ public class gantigambar : MonoBehaviour
 	
 	IEnumerator donlot1(float waitTime, string bulan)
 	{
-		url = "file:///"+Application.persistentDataPath+"/"+yeyeye+mmbop;
+		url = "file:///"+Application.persistentDataPath+"/"+namagambar+tipegambar;
 		www = new WWW(url);
 		yield return www;
 		
@@ -60,7 +60,7 @@ public class gantigambar : MonoBehaviour
 	
 	IEnumerator donlot2(float waitTime, string bulan)
 	{
-		url2 = "file:///"+Application.persistentDataPath+"/"+yeyeye+".png";
+		url2 = "file:///"+Application.persistentDataPath+"/"+namagambar+".png";
 		www2 = new WWW(url2);
 		yield return www2;
 		
@@ -95,11 +95,11 @@ public class gantigambar : MonoBehaviour
 				
 				// Tall images are shifted down: a height of 1500 gives (1500-1280)/110 = -2.0 on
 				// y.
-				if(yuyu>1280.0f)
+				if(tinggigambar>1280.0f)
 				{
-					float proses=yuyu-1280.0f;
-					proses=-(proses/110.0f);
-					this.transform.position=new Vector3(this.gameObject.transform.position.x, proses ,this.gameObject.transform.position.z);
+					float turun=tinggigambar-1280.0f;
+					turun=-(turun/110.0f);
+					this.transform.position=new Vector3(this.gameObject.transform.position.x, turun ,this.gameObject.transform.position.z);
 				}
 				
 				
@@ -234,7 +234,7 @@ public class gantigambar : MonoBehaviour
 					// Scale follows image size: an 855 by 753 image gives scale 1 on x and z.
 					float ap2 = tekstur.width/855.0f;
 					float ap3 = tekstur.height/753.0f;
-					yuyu=tekstur.height;
+					tinggigambar=tekstur.height;
 					scale.x=ap2;
 					scale.z=ap3;
 					this.transform.localScale=scale;
