@@ -287,8 +287,8 @@ public class coba : MonoBehaviour {
 		if ((h == 0)&&(ids != null)&&(ids != string.Empty)&&(g == 2)&&(skipthis == 0)) {
 			gantitext.s = "Checking Details...";
 			if (www2.isDone) {
-				string k2 = www2.text;
-				print( "perimeter "+k2);
+				string daftarperimeter = www2.text;
+				print( "perimeter "+daftarperimeter);
 
 				word2 = www2.text;
 
@@ -350,7 +350,7 @@ public class coba : MonoBehaviour {
 				// Setting this to 0 opens the file stage once every page is handled.
 				donlotperimeter = 0;
 
-				if ((k2 != string.Empty)&&(k2 != null)) PlayerPrefs.SetString("kalimat2", www2.text);
+				if ((daftarperimeter != string.Empty)&&(daftarperimeter != null)) PlayerPrefs.SetString("kalimat2", www2.text);
 				gantitext.s = "Checking Details Done...";
 			}
 		}

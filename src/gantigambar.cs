@@ -108,18 +108,18 @@ public class gantigambar : MonoBehaviour
 				if(mainscript.operan1!=0.0f && mainscript.operan2!=0.0f)
 				{
 					print ("beres "+tekstur.width);
-					float estet =tekstur.width/100.0f;
-					float estet2 =tekstur.height/180.0f;
+					float geserx =tekstur.width/100.0f;
+					float gesery =tekstur.height/180.0f;
 					
-					print (estet);
-					print (estet2);
+					print (geserx);
+					print (gesery);
 					
-					float sp = mainscript.operan1+estet;
-					float ab = mainscript.operan2-estet2;
+					float posisix = mainscript.operan1+geserx;
+					float posisiy = mainscript.operan2-gesery;
 					
-					print (sp);
-					print (ab);
-					this.transform.position=new Vector3(sp, ab ,this.gameObject.transform.position.z);
+					print (posisix);
+					print (posisiy);
+					this.transform.position=new Vector3(posisix, posisiy ,this.gameObject.transform.position.z);
 				}
 			}
 		}
@@ -232,11 +232,11 @@ public class gantigambar : MonoBehaviour
 				
 					scale=this.transform.localScale;
 					// Scale follows image size: an 855 by 753 image gives scale 1 on x and z.
-					float ap2 = tekstur.width/855.0f;
-					float ap3 = tekstur.height/753.0f;
+					float skalax = tekstur.width/855.0f;
+					float skalaz = tekstur.height/753.0f;
 					tinggigambar=tekstur.height;
-					scale.x=ap2;
-					scale.z=ap3;
+					scale.x=skalax;
+					scale.z=skalaz;
 					this.transform.localScale=scale;
 					
 				www.Dispose();
