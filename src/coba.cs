@@ -100,8 +100,8 @@ public class coba : MonoBehaviour {
 
 	public static int doneall = 0;
 	public static float pindahan = 0f;
-	public static float cikcik = 0f;
-	public static float cikcik2 = 0f;
+	public static float progrespage = 0f;
+	public static float progresfile = 0f;
 
 	void Start()
 	{
@@ -397,14 +397,14 @@ public class coba : MonoBehaviour {
 					j = j + 1;
 					proses = 0;
 					// Example: 3 of 12 pages gives 0.25.
-					cikcik = (float)j / panjang1;
+					progrespage = (float)j / panjang1;
 				}
 			}
 
 		} else if (((j >= panjang1) && (donlotperimeter == 0))||(redonlot == 1)) {
 			gantitext.s = "Downloading other files. This may take a few minutes...";
 			selesaipage = 1;
-			cikcik2 = (float)o / m;
+			progresfile = (float)o / m;
 
 			if (o < m) {
 				if (donlotsaya == 0) {
@@ -520,7 +520,7 @@ public class coba : MonoBehaviour {
 			gantitext.s = string.Empty;
 			gantiid.s = string.Empty;
 			doneall = 1;
-			cikcik = 1;
+			progrespage = 1;
 			redonlot = 0;
 		}
 		// Collects garbage every 30 frames, for example twice a second at 60 fps.

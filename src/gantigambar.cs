@@ -50,7 +50,7 @@ public class gantigambar : MonoBehaviour
 		
 	}
 	
-	IEnumerator donlot1(float waitTime, string bulan)
+	IEnumerator donlot1(float waitTime, string tipe)
 	{
 		url = "file:///"+Application.persistentDataPath+"/"+namagambar+tipegambar;
 		www = new WWW(url);
@@ -58,7 +58,7 @@ public class gantigambar : MonoBehaviour
 		
 	}
 	
-	IEnumerator donlot2(float waitTime, string bulan)
+	IEnumerator donlot2(float waitTime, string tipe)
 	{
 		url2 = "file:///"+Application.persistentDataPath+"/"+namagambar+".png";
 		www2 = new WWW(url2);
