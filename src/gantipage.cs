@@ -36,7 +36,7 @@ public class gantipage : MonoBehaviour
 		{
 			loadme=1;
 		}
-		this.name="hal"+mainscript.createpage.ToString();
+		this.name="hal"+k.ToString();
 		tipes=mainscript.lempar;
 		path=mainscript.biarjalan;
 		osp=new Vector3(270.0f,0.0f,0.0f);	
